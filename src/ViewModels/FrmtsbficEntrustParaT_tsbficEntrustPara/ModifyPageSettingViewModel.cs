@@ -1,0 +1,9 @@
+using System;
+
+namespace tsbficEntrustParaT.Web.ViewModels.FrmtsbficEntrustParaT_tsbficEntrustPara
+{
+    [Serializable]
+    public class ModifyPageSettingViewModel
+    {
+    }
+}
