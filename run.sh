@@ -37,7 +37,6 @@ http {
 }
 CONF
 
-export MONO_IOMAP=all
 fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9108 /loglevels=Standard /logfile="$run/fastcgi.log" &
 fastcgi=$!
 nginx -c "$run/nginx.conf" -g 'daemon off;' &
