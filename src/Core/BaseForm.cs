@@ -1,5 +1,4 @@
 using System;
-using System.Web;
 
 namespace Core.BaseForm
 {
@@ -19,10 +18,10 @@ namespace Core.BaseForm
         {
             get
             {
-                PageFormStatus status;
-                if (Enum.TryParse(Request.QueryString["FormStatus"], out status) && Enum.IsDefined(typeof(PageFormStatus), status))
-                    return status;
-                return PageFormStatus.Read_wFile;
+                string status = Request.QueryString["FormStatus"];
+                return status != null && Enum.IsDefined(typeof(PageFormStatus), status)
+                    ? (PageFormStatus)Enum.Parse(typeof(PageFormStatus), status)
+                    : PageFormStatus.Read_wFile;
             }
         }
 
