@@ -616,7 +616,8 @@ namespace tsbficEntrustParaT.Web.FrmtsbficEntrustParaT_tsbficEntrustPara
 
 
 
-                    if (FormStatus == PageFormStatus.Modify_wFile)
+                    if (FormStatus == PageFormStatus.Modify_wFile
+                        || FormStatus == PageFormStatus.Modify_woFile)
                     {
                         tsbficEntrustPara tmpView = (tsbficEntrustPara)ViewState["tsbView"];
                         

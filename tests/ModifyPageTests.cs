@@ -60,6 +60,11 @@ namespace Tests
             Assert.Contains("資料更新成功！", page.Post("btnSave", new Dictionary<string, string> { ["txtContractDate"] = Y + "/04/01" }));
             page.Open("S");
             Assert.Equal(Y + "/04/01", page.Value("txtContractDate"));
+
+            page.Open("S", formStatus: "Modify_woFile");
+            Assert.Contains("資料更新成功！", page.Post("btnSave", new Dictionary<string, string> { ["txtContractDate"] = Y + "/05/01" }));
+            page.Open("S");
+            Assert.Equal(Y + "/05/01", page.Value("txtContractDate"));
         }
 
         [Fact]
