@@ -348,7 +348,7 @@ namespace tsbficEntrustParaT.Web.FrmtsbficEntrustParaT_tsbficEntrustPara
                                 return;
                             }
                         }
-                        else {
+                        else if (!string.IsNullOrWhiteSpace(txtContractEDate.Text)) {
                             if (!string.IsNullOrWhiteSpace(txtOverFinishDateCause.Text)) {
                                 MyLibrary.JavaScriptExt.Alert("『完成時間(預定)』欄位若未超過當年度 12/31 者，不可填寫『未能於 12/31 前簽約之原因』。");
                                 return;

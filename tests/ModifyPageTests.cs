@@ -65,6 +65,16 @@ namespace Tests
             Assert.Contains("資料更新成功！", page.Post("btnSave", new Dictionary<string, string> { ["txtContractDate"] = Y + "/05/01" }));
             page.Open("S");
             Assert.Equal(Y + "/05/01", page.Value("txtContractDate"));
+
+            // planned finish within the year, actual finish not known yet: the 12/31 cause is asked for and kept
+            var unfinished = new Dictionary<string, string>
+            {
+                ["txtContractEDate"] = "", ["txtOverFinishDateCause"] = "尚未完成",
+                ["rdbisClose"] = "0", ["txtunfinishMemo"] = "執行中", ["txtunfinishMoney"] = "1000"
+            };
+            Assert.Contains("資料更新成功！", page.Post("btnSave", unfinished));
+            page.Open("S");
+            Assert.Equal("尚未完成", page.Value("txtOverFinishDateCause"));
         }
 
         [Fact]
