@@ -827,9 +827,11 @@ setTimeout(function(){
 					dbModel.NoAbroadReportCause = "";
 					dbModel.AbroadMoney = 0;
 				}
-
-				dbModel.NoExcutePlanCause = this.txtNoExcutePlanCause.Text;
-				dbModel.NoAbroadReportCause = this.txtNoAbroadReportCause.Text;
+				else
+				{
+					dbModel.NoExcutePlanCause = this.txtNoExcutePlanCause.Text;
+					dbModel.NoAbroadReportCause = this.txtNoAbroadReportCause.Text;
+				}
 
 
 
