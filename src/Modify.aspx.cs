@@ -91,15 +91,15 @@ namespace tsbficEntrustParaT.Web.FrmtsbficEntrustParaT_tsbficEntrustPara
                         FormView1.DataBind();
 
                         //開始日期、結束日期
-                        var ipintemp = new tsbRptInputDataDAO(baseDao).getData(Keys.tsbYear,
+                        var rptInputData = new tsbRptInputDataDAO(baseDao).getData(Keys.tsbYear,
                                                                                        Keys.tsbApplyNo,
                                                                                        Keys.tsbApplySeq,
                                                                                        Keys.tsbDecideNo,
                                                                                        Keys.tsbDecideSeq);
-                        if (ipintemp != null)
+                        if (rptInputData != null)
                         {
-                            txtContractBDate.Text = DBConver.ToRocDate(ipintemp.tsbStartDate);
-                            txtContractEDate.Text = DBConver.ToRocDate(ipintemp.tsbEndDate);
+                            txtContractBDate.Text = DBConver.ToRocDate(rptInputData.tsbStartDate);
+                            txtContractEDate.Text = DBConver.ToRocDate(rptInputData.tsbEndDate);
 
                         }
 
