@@ -642,8 +642,7 @@ setTimeout(function(){
                     string errorMsg = "資料儲存發生錯誤！" + Environment.NewLine;
                     if (ex.InnerException != null)
                     {
-                        var innerEx = ex.InnerException;
-                        errorMsg += innerEx.Message.ToErrorMsg();
+                        errorMsg += ex.InnerException.Message.ToErrorMsg();
                     }
                     else
                         errorMsg += ex.Message.ToErrorMsg();
@@ -667,7 +666,6 @@ setTimeout(function(){
                 if (dbModel == null)
                 {
                     dbModel = new DBModel.tsbficEntrustPara();
-                    tsbficEntrustParaDAO.tsbficEntrustParaView tsbSourceView = (tsbficEntrustParaDAO.tsbficEntrustParaView)ViewState["tsbSourceView"];
 
                     dbModel.tsbYear = tsbSourceData.tsbYear;
                     dbModel.tsbApplyNo = tsbSourceData.tsbApplyNo;
@@ -895,8 +893,7 @@ setTimeout(function(){
                     string errorMsg = "資料刪除發生錯誤！" + Environment.NewLine;
                     if (ex.InnerException != null)
                     {
-                        var innerEx = ex.InnerException;
-                        errorMsg += innerEx.Message.ToErrorMsg();
+                        errorMsg += ex.InnerException.Message.ToErrorMsg();
                     }
                     else
                         errorMsg += ex.Message.ToErrorMsg();
